@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class DontDestroyOnLoad : MonoBehaviour {
+	void Awake () {
+		DontDestroyOnLoad (this.gameObject);	
+	}
+
+}
