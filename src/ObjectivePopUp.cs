@@ -70,5 +70,7 @@ public class ObjectivePopUp : MonoBehaviour {
 
 	public void GotoLeve ()
 	{
+		Loading.LevelToLoad = "Level"+Level;
+		SceneManager.LoadScene ("Loading");
 	}
 }

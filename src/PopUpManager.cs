@@ -31,6 +31,7 @@ public class PopUpManager : MonoBehaviour
 
     public void AccelPopFun()
     {
+        AccelpopUp.gameObject.SetActive(true);
     }
 
     public void HornPopFun()

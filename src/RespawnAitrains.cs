@@ -156,10 +156,12 @@ public class RespawnAitrains : MonoBehaviour
 
 		if(ClickedButton=="NoAds")
 		{
+			Prime31.GoogleIAB.purchaseProduct(GirlGameConfigs.mee.skus[0]);
 		}
 		
 		if(ClickedButton=="UnLockAllLevels")
 		{
+			Prime31.GoogleIAB.purchaseProduct(GirlGameConfigs.mee.skus[5]);
 		}
 	}
 	

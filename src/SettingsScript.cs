@@ -147,10 +147,12 @@ public class SettingsScript : MonoBehaviour
 		}
 		if(ClickedBtn == "NoAds")
 		{
+			Prime31.GoogleIAB.purchaseProduct(GirlGameConfigs.mee.skus[0]);
 		}
 		
 		if(ClickedBtn == "UnLockAllLevels")
 		{
+			Prime31.GoogleIAB.purchaseProduct(GirlGameConfigs.mee.skus[5]);
 		}
 
 	}

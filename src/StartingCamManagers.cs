@@ -73,6 +73,7 @@ public class StartingCamManagers : MonoBehaviour
 
 	void CallAccelhelp()
 	{
+		AccelhelpObj.gameObject.SetActive(true);
 	}
 	void Update () 
 	{

@@ -195,6 +195,7 @@ public class TrainController : MonoBehaviour {
 			TrainOnTrack = GameObject.Find("SelectedTrain");
 			Scon = GameObject.Find("SelectedTrain").GetComponent<TrainSelfControll>();
 		}
+		BackUpTrain = TrainOnTrack;
 		
 		SpotCam.SetActive(false);
 
@@ -204,7 +205,19 @@ public class TrainController : MonoBehaviour {
 
 		}
 
-
+		// Counts down once a second on scaled time, so a pause stops the timer.
+		time = TotalTime;
+		InvokeRepeating("CountDown",0,1);
+	}
+	
+	void CountDown()
+	{
+		TimerText.text = string.Format ("{0:0}:{1:00}", time / 60, time % 60);
+		if(time <= 0)
+		{
+			TimeOut();
+		}
+		time--;
 	}
 	
 	int AssignCurLevel()
@@ -384,6 +397,10 @@ public class TrainController : MonoBehaviour {
 		{	State= Gamestate.LevelCompleted;
 			Debug.Log ("Level Finished");
 			Invoke("LevelCompleted",0.5f);
+		}else
+		{
+			inAction = true;
+			ShowDoorButton();
 		}
 	}
 
@@ -449,9 +466,23 @@ public class TrainController : MonoBehaviour {
 		DoorButton.SetActive(false);
 	}
 	
+	/// <summary>
+	/// The first tap opens the doors, the second closes them and the train goes on.
+	/// </summary>
 	public void DoorButtonAction()
 	{
-		
+		if(!DoorCanbeClosed)
+		{
+			Scon.OpenAllDoors();
+			DoorCanbeClosed = true;
+			ShowDoorButton();
+		}else
+		{
+			Scon.CloseAllDoors();
+			DoorCanbeClosed = false;
+			HideDoorButton();
+			FinishAction();
+		}
 	}
 	
 	public void FinishAction()

@@ -316,7 +316,7 @@ public class TrainSelectionScript : MonoBehaviour {
 				
 			{
 				
-				GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoins);
+				GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoinsnormal);
 				
 			}
 			
