@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 TrainController level = null;
 LevelCompleteScript complete = null;
-GameObject zone = new GameObject("SpeedZone"), spot = new GameObject("ParkingSpot");
+GameObject zone = null, spot = null;
 Engine.Scenes["Level1"] = () =>
 {
 	level = Scene.Level(1);
