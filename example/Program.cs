@@ -3,7 +3,6 @@
 // prints is what the game shows, computed by the game's scripts.
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 TrainController level = null;
 LevelCompleteScript complete = null;
