@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// On the player's engine. Hitting a train that RespawnAitrains lists records the crash for its respawn
-/// offer: WhichTrainHitted 1 for an AI train (HittedAiTrainNo its 1-based index), 2 for a hold train, 3
+/// offer and hands it the hit train (TempObj3 or TempObj): WhichTrainHitted 1 for an AI train (HittedAiTrainNo its 1-based index), 2 for a hold train, 3
 /// for the final stop. In a level without that offer, hitting an AI train fails the level.
 /// </summary>
 public class CheckCollisions : MonoBehaviour {
@@ -31,10 +31,12 @@ public class CheckCollisions : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("WhichTrainHitted",1);
 			PlayerPrefs.SetInt("HittedAiTrainNo",aiTrainNo);
+			respawn.TempObj3 = hit;
 		}
 		else if(System.Array.IndexOf(respawn.TotalHoldTrains, hit) >= 0)
 		{
 			PlayerPrefs.SetInt("WhichTrainHitted",2);
+			respawn.TempObj = hit;
 		}
 		else if(hit == respawn.FinalStopObj)
 		{

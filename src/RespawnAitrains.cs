@@ -181,6 +181,7 @@ public class RespawnAitrains : MonoBehaviour
 		TrainController.instance.HaltBreak();
 		PlayerPrefs.SetInt("CanGoReverseNow",0);
 		InstantiateAiTrain();
+		MakeCollisionTrue();
 		PlayerPrefs.SetInt("HittedTheTrain",0);
 		TotalCanvasUi.gameObject.SetActive(true);
 	}

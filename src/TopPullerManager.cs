@@ -95,8 +95,7 @@ public class TopPullerManager : MonoBehaviour {
 
 		if(ClickeButton =="Close")
 		{
-			// Close resets the view but leaves IsPulled as it was, so after closing an open panel
-			// the next chain tap sets IsPulled false and keeps the panel closed.
+			IsPulled = false;
 			TopObj.gameObject.SetActive(true);
 			Top1Obj.gameObject.SetActive(false);
 			iTween.MoveFrom(TopObj.gameObject, iTween.Hash("y", -200f, "time", .05f, "easeType",iTween.EaseType.easeInBack));

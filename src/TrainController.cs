@@ -437,8 +437,8 @@ public class TrainController : MonoBehaviour {
 	
 	public void ShowDoorButton()
 	{
-		// The door tutorial runs only on level 1, before the first station.
-		if(CurLevel==1 && StationsReached ==0)
+		// The door tutorial runs only on level 1, at the first station.
+		if(CurLevel==1 && StationsReached ==1)
 		{
 			if(!DoorCanbeClosed)
 			{

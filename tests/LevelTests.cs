@@ -242,6 +242,8 @@ public class LevelTests : GameTest
 		TrainController level = StartLevel(1, 2);
 		Engine.Scenes["LevelComplete"] = () => Add<LevelCompleteScript>();
 		ParkingSpot spot = new GameObject("Station").AddComponent<ParkingSpot>();
+		level.DoorHelp1.SetActive(false);
+		level.DoorHelp2.SetActive(false);
 		level.Scon.engineRb.velocity = new Vector3(0, 0, 10);
 		spot.gameObject.SendMessage("OnTriggerEnter", EngineCollider(level));
 		Assert.Equal(Vector3.zero, level.Scon.engineRb.velocity);
@@ -249,11 +251,16 @@ public class LevelTests : GameTest
 		Assert.True(level.inAction);
 		Assert.True(level.DoorButton.activeSelf);
 		Assert.Same(level.DoorSprites[0], level.DoorButton.GetComponent<Image>().sprite);
+		Assert.True(level.DoorHelp1.activeSelf);
 		spot.gameObject.SendMessage("OnTriggerEnter", EngineCollider(level));
 		Assert.Equal(1, level.StationsReached);
+		level.AccelSlider.value = 0.6f;
+		Engine.RunFrames(20);
+		Assert.Equal(Vector3.zero, level.Scon.engineRb.angularVelocity);
 
 		level.DoorButtonAction();
 		Assert.Same(level.DoorSprites[1], level.DoorButton.GetComponent<Image>().sprite);
+		Assert.Equal(new[] { false, true }, new[] { level.DoorHelp1.activeSelf, level.DoorHelp2.activeSelf });
 		level.DoorButtonAction();
 		Assert.False(level.DoorButton.activeSelf);
 		Assert.False(level.inAction);
@@ -441,7 +448,6 @@ public class LevelTests : GameTest
 			train.AddComponent<BoxCollider>();
 			train.AddComponent<DummyAITrainMove>().CanMove = true;
 		}
-		respawn.TempObj3 = respawn.TotalAiTrains[1];
 		respawn.AiTrainsPos = new[] { Vector3.zero, new Vector3(0, 0, 500) };
 		respawn.RespawnObjUi.SetActive(false);
 		Engine.RunFrames(1);
@@ -465,13 +471,37 @@ public class LevelTests : GameTest
 		Engine.RunFrames(2, 1);
 		Assert.Equal(0, PlayerPrefs.GetInt("CanGoReverseNow"));
 		Assert.True(level.Breaking);
-		Assert.False(respawn.TempObj3.GetComponent<DummyAITrainMove>().CanMove);
-		Assert.Equal(new Vector3(0, 0, 500), respawn.TempObj3.transform.position);
+		GameObject hit = respawn.TotalAiTrains[1];
+		Assert.False(hit.GetComponent<DummyAITrainMove>().CanMove);
+		Assert.Equal(new Vector3(0, 0, 500), hit.transform.position);
+		Assert.True(hit.GetComponent<BoxCollider>().enabled);
 		Assert.True(respawn.TotalCanvasUi.activeSelf);
 
 		respawn.ButtonActions("Close");
 		Engine.RunFrames(1);
 		Assert.Equal("LevelFail", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void CrashOnAHoldTrainGivesItsColliderBackAfterTheResume()
+	{
+		TrainController level = StartLevel(3);
+		Ads();
+		Collider engine = EngineCollider(level);
+		engine.gameObject.AddComponent<CheckCollisions>();
+		RespawnAitrains respawn = Add<RespawnAitrains>(2);
+		BoxCollider hold = respawn.TotalHoldTrains[1].AddComponent<BoxCollider>();
+		Engine.RunFrames(1);
+
+		engine.gameObject.SendMessage("OnTriggerEnter", hold);
+		Assert.Equal(2, PlayerPrefs.GetInt("WhichTrainHitted"));
+		Assert.False(hold.enabled);
+		respawn.ButtonActions("RespawnAiTrain");
+		Engine.RunFrames(14, 1);
+		Assert.False(hold.enabled);
+		Engine.RunFrames(2, 1);
+		Assert.True(hold.enabled);
+		Assert.True(level.Breaking);
 	}
 
 	[Fact]

@@ -263,8 +263,14 @@ public class MenuTests : GameTest
 		Assert.Equal(0, promo.ChainAnimator.GetInteger("PulledValue"));
 		promo.ButtonActions("Clicking");
 		Assert.False(promo.BlackImage.activeSelf);
+		Engine.RunFrames(30);
+		promo.ButtonActions("Clicking");
 		promo.ButtonActions("Close");
 		Assert.True(promo.TopObj.activeSelf);
+		Assert.False(promo.BlackImage.activeSelf);
+		Engine.RunFrames(30);
+		promo.ButtonActions("Clicking");
+		Assert.True(promo.BlackImage.activeSelf);
 	}
 
 	[Fact]

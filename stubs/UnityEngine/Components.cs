@@ -62,10 +62,10 @@ namespace UnityEngine
 		public float maxAngularVelocity = 7;
 		public RigidbodyConstraints constraints;
 
-		// Torque about the body's own axes: one fixed step of it, over the mass.
+		// Torque about the body's own axes: one fixed step of it, over the mass; none while rotation is frozen.
 		public void AddRelativeTorque(float x, float y, float z)
 		{
-			angularVelocity += new Vector3(x, y, z) / mass * Time.fixedDeltaTime;
+			angularVelocity += constraints == RigidbodyConstraints.FreezeRotation ? Vector3.zero : new Vector3(x, y, z) / mass * Time.fixedDeltaTime;
 		}
 	}
 
