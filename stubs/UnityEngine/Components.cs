@@ -65,7 +65,10 @@ namespace UnityEngine
 		// Torque about the body's own axes: one fixed step of it, over the mass; none while rotation is frozen.
 		public void AddRelativeTorque(float x, float y, float z)
 		{
-			angularVelocity += constraints == RigidbodyConstraints.FreezeRotation ? Vector3.zero : new Vector3(x, y, z) / mass * Time.fixedDeltaTime;
+			if (constraints != RigidbodyConstraints.FreezeRotation)
+			{
+				angularVelocity += new Vector3(x, y, z) / mass * Time.fixedDeltaTime;
+			}
 		}
 	}
 
