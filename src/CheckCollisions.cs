@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// On the player's engine. Hitting a train that RespawnAitrains lists records the crash for its respawn
-/// offer and hands it the hit train (TempObj3 or TempObj): WhichTrainHitted 1 for an AI train (HittedAiTrainNo its 1-based index), 2 for a hold train, 3
-/// for the final stop. In a level without that offer, hitting an AI train fails the level.
+/// offer and hands it the hit train (TempObj3 or TempObj): WhichTrainHitted 1 for an AI train
+/// (HittedAiTrainNo its 1-based index), 2 for a hold train, 3 for the final stop. In a level without
+/// that offer, hitting an AI train fails the level.
 /// </summary>
 public class CheckCollisions : MonoBehaviour {
 
