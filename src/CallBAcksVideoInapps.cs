@@ -131,7 +131,7 @@ public class CallBAcksVideoInapps : MonoBehaviour {
 
 	public void AddCoinsCallBack(int addedcoins){//rewardvideo for coins ---------------
 		GirlGameConfigs.jarToast("Coins added... "+addedcoins);
-		PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt("TotalScore")+5000);
+		PlayerPrefs.SetInt ("TotalScore",PlayerPrefs.GetInt("TotalScore")+addedcoins);
 	}
 
 	public void onPromoCodeCallBack(string dataa){
@@ -140,7 +140,7 @@ public class CallBAcksVideoInapps : MonoBehaviour {
 			if (string.IsNullOrEmpty(PlayerPrefs.GetString ("IsPromocodeUsed", string.Empty))) {
 				PlayerPrefs.SetString ("IsPromocodeUsed", "Used");
 				GirlGameConfigs.jarToast("Successfully Promo Code activated..!");
-				AddCoinsCallBack (0);//unlocked
+				AddCoinsCallBack (5000);//unlocked
 			} else {
 				GirlGameConfigs.jarToast("Promo Code already used..!");
 			}

@@ -445,6 +445,12 @@ public class Mode1LevelsScript : MonoBehaviour
 
 			//create vector from the two points
 			currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+
+			// A drag shorter than a twentieth of the screen width is a tap, not a swipe
+			if(currentSwipe.magnitude < Screen.width / 20f)
+			{
+				currentSwipe = new Vector2(0, 0);
+			}
 			
 			//normalize the 2d vector
 			currentSwipe.Normalize();

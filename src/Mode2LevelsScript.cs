@@ -95,11 +95,13 @@ public class Mode2LevelsScript : MonoBehaviour
         {
             // Lerp with Time.deltaTime * 3.5 moves each image about 3.5 * deltaTime of the
             // remaining distance every frame, so it eases toward its slot and never quite lands on
-            // it. At level 7 only the first three images are moved; the others keep their last
-            // positions.
+            // it.
             Level1Image.rectTransform.localPosition = Vector3.Lerp(Level1Image.rectTransform.localPosition, new Vector3(0, 0, 0), Time.deltaTime * 3.5f);
             Level2Image.rectTransform.localPosition = Vector3.Lerp(Level2Image.rectTransform.localPosition, new Vector3(850, 0, 0), Time.deltaTime * 3.5f);
             Level3Image.rectTransform.localPosition = Vector3.Lerp(Level3Image.rectTransform.localPosition, new Vector3(1700, 0, 0), Time.deltaTime * 3.5f);
+            Level4Image.rectTransform.localPosition = Vector3.Lerp(Level4Image.rectTransform.localPosition, new Vector3(2550, 0, 0), Time.deltaTime * 3.5f);
+            Level5Image.rectTransform.localPosition = Vector3.Lerp(Level5Image.rectTransform.localPosition, new Vector3(3400, 0, 0), Time.deltaTime * 3.5f);
+            Level6Image.rectTransform.localPosition = Vector3.Lerp(Level6Image.rectTransform.localPosition, new Vector3(4250, 0, 0), Time.deltaTime * 3.5f);
         }
         if (CurrentCountForLevelsel1 == 8)
         {
@@ -153,10 +155,15 @@ public class Mode2LevelsScript : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            // Only the direction of the drag matters after Normalize. A swipe counts as horizontal
-            // when |y| < 0.5, that is, within about 30 degrees of the x axis. A tap normalises to
-            // zero and matches neither branch.
+            // A drag shorter than a twentieth of the screen width is a tap: it is zeroed, normalises
+            // to zero and matches neither branch. Otherwise only the direction matters after
+            // Normalize. A swipe counts as horizontal when |y| < 0.5, that is, within about 30
+            // degrees of the x axis.
             currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+            if (currentSwipe.magnitude < Screen.width / 20f)
+            {
+                currentSwipe = new Vector2(0, 0);
+            }
             currentSwipe.Normalize();
 
             if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)

@@ -97,11 +97,12 @@ public class Mode3LevelsScript : MonoBehaviour
         // they near the target.
         if (CurrentCountForLevelsel1 == 13)
         {
-            // In this branch cards 4 to 6 are not moved and stay wherever the last branch left
-            // them.
             Level1Image.rectTransform.localPosition = Vector3.Lerp (Level1Image.rectTransform.localPosition, new Vector3 (0, 0, 0), Time.deltaTime * 3.5f);
             Level2Image.rectTransform.localPosition = Vector3.Lerp (Level2Image.rectTransform.localPosition, new Vector3 (850f, 0, 0), Time.deltaTime * 3.5f);
             Level3Image.rectTransform.localPosition = Vector3.Lerp(Level3Image.rectTransform.localPosition, new Vector3 (1700f, 0, 0), Time.deltaTime * 3.5f);
+            Level4Image.rectTransform.localPosition = Vector3.Lerp (Level4Image.rectTransform.localPosition, new Vector3 (2550f, 0, 0), Time.deltaTime * 3.5f);
+            Level5Image.rectTransform.localPosition = Vector3.Lerp (Level5Image.rectTransform.localPosition, new Vector3 (3400f, 0, 0), Time.deltaTime * 3.5f);
+            Level6Image.rectTransform.localPosition = Vector3.Lerp (Level6Image.rectTransform.localPosition, new Vector3 (4250f, 0, 0), Time.deltaTime * 3.5f);
         }
         if (CurrentCountForLevelsel1 == 14)
         {
@@ -155,10 +156,15 @@ public class Mode3LevelsScript : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            // Measured from press to release, then normalized, so only the direction counts and
-            // swipe length does not matter. A swipe is horizontal when the normalized y is between
-            // -0.5 and 0.5, about 30 degrees either side of level.
+            // Measured from press to release. A drag shorter than a twentieth of the screen width
+            // is a tap and is zeroed; a longer one is normalized, so only its direction counts. A
+            // swipe is horizontal when the normalized y is between -0.5 and 0.5, about 30 degrees
+            // either side of level.
             currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+            if (currentSwipe.magnitude < Screen.width / 20f)
+            {
+                currentSwipe = new Vector2(0, 0);
+            }
             currentSwipe.Normalize();
             // Swiping left moves to the next level, stopping at 18.
             if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)

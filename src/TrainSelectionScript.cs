@@ -380,9 +380,9 @@ public class TrainSelectionScript : MonoBehaviour {
 	
 	void ContinueBtnAction(){
 		
-		// Only trains 1 and 2, with a level from 1 to 18, save the choice and load "Loading". Any
-		// other case leaves the screen as it is.
-		if(CurrentCount <= 2 && PlayerPrefs.GetInt("ClickedLevel") >= 1 && PlayerPrefs.GetInt("ClickedLevel") <= 18)
+		// Any train from 1 to 6, with a level from 1 to 18, saves the choice and loads "Loading".
+		// Any other case leaves the screen as it is.
+		if(CurrentCount <= 6 && PlayerPrefs.GetInt("ClickedLevel") >= 1 && PlayerPrefs.GetInt("ClickedLevel") <= 18)
 		{
 			
 			PlayerPrefs.SetInt("SelTrain",CurrentCount);

@@ -127,6 +127,8 @@ public class MenuTests : GameTest
 		Assert.Equal(3, levels.Locks.Count(l => !l.activeSelf));
 		Assert.False(levels.Locks[2].activeSelf);
 
+		Swipe(301, 300);
+		Assert.Equal(3, PlayerPrefs.GetInt("ClickedLevel"));
 		Swipe(800, 300);
 		Assert.Equal(4, PlayerPrefs.GetInt("ClickedLevel"));
 		levels.ButtonActions("Continue");
@@ -159,6 +161,10 @@ public class MenuTests : GameTest
 		Assert.Same(mode3.SelectedDot, mode3.Dots[12].sprite);
 		Swipe(800, 300);
 		Assert.Equal(new[] { 8, 14 }, new[] { mode2.CurrentCountForLevelsel1, mode3.CurrentCountForLevelsel1 });
+		Engine.RunFrames(60, 0.1f);
+		Swipe(300, 800);
+		Engine.RunFrames(60, 0.1f);
+		Assert.Equal(2550, mode2.Level4Image.rectTransform.localPosition.x, 1);
 	}
 
 	[Fact]
@@ -202,7 +208,7 @@ public class MenuTests : GameTest
 		Engine.RunFrames(1);
 
 		trains.ButtonActions("AddCoins");
-		Assert.Equal(5000, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(500, PlayerPrefs.GetInt("TotalScore"));
 		Assert.Contains(GirlGameConfigs.mee.skus[6], Logs(() => trains.ButtonActions("UnLockAllTrains")));
 
 		trains.ButtonActions("BackBtn");
@@ -210,10 +216,11 @@ public class MenuTests : GameTest
 		Assert.True(trains.TotalObjects[2].activeSelf);
 		Assert.False(trains.TotalObjects[0].activeSelf);
 
-		PlayerPrefs.SetInt("SelTrain", 1);
+		PlayerPrefs.SetInt("Train3Unlocked", 1);
+		trains.ButtonActions("Next");
 		trains.ButtonActions("ContinueBtn");
 		Engine.RunFrames(30);
-		Assert.Equal(2, PlayerPrefs.GetInt("SelTrain"));
+		Assert.Equal(3, PlayerPrefs.GetInt("SelTrain"));
 		Assert.Equal("Loading", Application.loadedLevelName);
 	}
 
@@ -314,7 +321,7 @@ public class MenuTests : GameTest
 
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoinsnormal);
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoinsDouble);
-		Assert.Equal(10000, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(1500, PlayerPrefs.GetInt("TotalScore"));
 	}
 
 	[Fact]
