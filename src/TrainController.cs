@@ -73,7 +73,7 @@ public class TrainController : MonoBehaviour {
 	public GameObject HornXP;
 	public GameObject SignalHelpr;
 	
-	GameObject TrainsPaarent;
+	GameObject TrainsParent;
 	public Sprite[] DoorSprites;
 	
 	void Awake()
@@ -222,11 +222,10 @@ public class TrainController : MonoBehaviour {
 	
 	int AssignCurLevel()
 	{
-		string levelNum = Application.loadedLevelName;
+		string levelName = Application.loadedLevelName;
 		// The level number is whatever follows the fifth character of the scene name, so "Level12"
 		// gives 12. A non-numeric remainder makes int.Parse throw.
-		int index =int.Parse(levelNum.Substring(5));
-		return index;
+		return int.Parse(levelName.Substring(5));
 	}
 	
 	public void ShowUI()
