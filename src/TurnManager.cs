@@ -13,9 +13,9 @@ public class TurnManager : MonoBehaviour {
 		// Start enables the default branch and disables the other.
 		if(DefaultLeft)
 		{
-			Collider[] col = RightTrack.GetComponentsInChildren<Collider>();
+			Collider[] rightcol = RightTrack.GetComponentsInChildren<Collider>();
 			Collider[] leftcol =LeftTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in col )
+			foreach(Collider c in rightcol )
 			{
 				c.enabled = false;
 			}
@@ -25,9 +25,9 @@ public class TurnManager : MonoBehaviour {
 			}
 		}else
 		{
-			Collider[] col = LeftTrack.GetComponentsInChildren<Collider>();
+			Collider[] leftcol = LeftTrack.GetComponentsInChildren<Collider>();
 			Collider[] rightcol =RightTrack.GetComponentsInChildren<Collider>();
-			foreach(Collider c in col )
+			foreach(Collider c in leftcol )
 			{
 				c.enabled = false;
 			}
@@ -58,9 +58,9 @@ public class TurnManager : MonoBehaviour {
 		{
 			if( TrainController.instance.LeftTurn)
 			{
-				Collider[] col = RightTrack.GetComponentsInChildren<Collider>();
+				Collider[] rightcol = RightTrack.GetComponentsInChildren<Collider>();
 				Collider[] leftcol =LeftTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in col )
+				foreach(Collider c in rightcol )
 				{
 					c.enabled = false;
 				}
@@ -72,9 +72,9 @@ public class TurnManager : MonoBehaviour {
 			if(TrainController.instance.RightTurn)
 			{
 				Debug.Log ("TurnRight");
-				Collider[] col = LeftTrack.GetComponentsInChildren<Collider>();
+				Collider[] leftcol = LeftTrack.GetComponentsInChildren<Collider>();
 				Collider[] rightcol =RightTrack.GetComponentsInChildren<Collider>();
-				foreach(Collider c in col )
+				foreach(Collider c in leftcol )
 				{
 					c.enabled = false;
 				}
