@@ -18,8 +18,8 @@ public class TrainSelfControll : MonoBehaviour {
 	void Awake()
 	{
 		instance = this;
-		MoveTrain[] tm = GetComponentsInChildren<MoveTrain>();
-		foreach(MoveTrain m in tm)
+		MoveTrain[] moveTrains = GetComponentsInChildren<MoveTrain>();
+		foreach(MoveTrain m in moveTrains)
 		{
 			m.Scont = this;
 		}
