@@ -31,7 +31,7 @@ public class MoveTrain : MonoBehaviour {
 		if(PlayerPrefs.GetInt("SelTrain") <3)
 		{
 			power = 40;
-			Debug.Log("Power"+40);
+			Debug.Log("Power"+power);
 		}
 		
 		if (!isCustomAI) {
