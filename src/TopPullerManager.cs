@@ -50,12 +50,12 @@ public class TopPullerManager : MonoBehaviour {
 		Swipe ();
 	}
 
-	public void ButtonActions(string ClickeButton)
+	public void ButtonActions(string ClickedButton)
 	{
 
 		// The upper bound is fixed at 3 rather than OtherGameAdds.Length, so the array needs at
 		// least three entries or Next indexes past its end.
-		if(ClickeButton =="Next" && CurrentCount<3)
+		if(ClickedButton =="Next" && CurrentCount<3)
 		{
 			CurrentCount++;
 			// Hide all pages before showing one so exactly one page is visible after each step.
@@ -66,7 +66,7 @@ public class TopPullerManager : MonoBehaviour {
 			
 			OtherGameAdds[CurrentCount-1].gameObject.SetActive(true);
 		}
-		if(ClickeButton =="Prev" && CurrentCount>1)
+		if(ClickedButton =="Prev" && CurrentCount>1)
 		{
 			CurrentCount--;
 			for(int i=0;i<OtherGameAdds.Length;i++)
@@ -77,23 +77,23 @@ public class TopPullerManager : MonoBehaviour {
 			OtherGameAdds[CurrentCount-1].gameObject.SetActive(true);
 		}
 
-		if(ClickeButton =="Ad1")
+		if(ClickedButton =="Ad1")
 		{
 			Application.OpenURL("market://details?id=com.example.fightbigman3d");
 		}
 
-		if(ClickeButton =="Ad2")
+		if(ClickedButton =="Ad2")
 		{
 			Application.OpenURL("market://details?id=com.example.trainsimulatorfree");
 		}
 
-		if(ClickeButton =="Ad3")
+		if(ClickedButton =="Ad3")
 		{
 			Application.OpenURL("market://details?id=com.example.bottleshootergame");
 		}
 
 
-		if(ClickeButton =="Close")
+		if(ClickedButton =="Close")
 		{
 			IsPulled = false;
 			TopObj.gameObject.SetActive(true);
@@ -104,7 +104,7 @@ public class TopPullerManager : MonoBehaviour {
 		}
 
 		// TempBool debounces the chain: taps are ignored until MakeTemptrue runs 0.5 s later.
-		if(ClickeButton =="Clicking" && TempBool==true)
+		if(ClickedButton =="Clicking" && TempBool==true)
 		{
 			Debug.Log ("IsClicked");
 			TempBool=false;
