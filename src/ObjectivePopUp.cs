@@ -49,8 +49,8 @@ public class ObjectivePopUp : MonoBehaviour {
 		else
 			LvlImg.sprite = LevelImages [2];
 
-		// This is integer division, so rounding has no effect. For example, 125 s shows as 2:05.
-		int mins = Mathf.RoundToInt ((float)(TotalTime [Level - 1] / 60));
+		// Whole minutes by integer division. For example, 125 s shows as 2:05.
+		int mins = TotalTime [Level - 1] / 60;
 		int secs = TotalTime [Level - 1] % 60;
 		if (secs > 59)
 			secs = 59;
